@@ -27,12 +27,12 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
         /// </summary>
         public async Task<UiCustomizationSettingsDto> GetUiSettings()
         {
-            // String-typed values such as DesktopFixedHeader are passed on as stored text, while
+            // String-typed values such as MinimizeDesktopHeaderOnScroll are passed on as stored text, while
             // values read with <bool> are parsed by the setting manager. A stored value that is
             // not a valid boolean makes that read fail instead of falling back to a default.
             var settings = new UiCustomizationSettingsDto
             {
-                Theme = new ThemeSettingsDto
+                BaseSettings = new ThemeSettingsDto
                 {
                     BaseSettings = new ThemeBaseSettingsDto
                     {
@@ -46,11 +46,11 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                         },
                         Header = new ThemeHeaderSettingsDto
                         {
-                            DesktopFixedHeader = await _settingsManager.GetSettingValueAsync(AppSettings
+                            DesktopFixedHeader = await _settingsManager.GetSettingValueAsync<bool>(AppSettings
                                 .UiManagement.Theme4.Header.DesktopFixedHeader),
                             MinimizeDesktopHeaderOnScroll = await _settingsManager.GetSettingValueAsync(AppSettings
                                 .UiManagement.Theme4.Header.MinimizeDesktopHeaderOnScroll),
-                            MobileFixedHeader = await _settingsManager.GetSettingValueAsync(AppSettings
+                            MobileFixedHeader = await _settingsManager.GetSettingValueAsync<bool>(AppSettings
                                 .UiManagement.Theme4.Header.MobileFixedHeader),
                             SelfMinimizeDesktopHeader = await _settingsManager.GetSettingValueAsync(
                                 AppSettings.UiManagement.Theme4.Header.SelfMinimizeDesktopHeader),
@@ -107,9 +107,9 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
             await ChangeStringSettingForUserAsync(user.UserId, AppSettings.UiManagement.Theme4.Layout.GutterWidth, settings.BaseSettings.Layout.GutterWidth);
             await ChangeStringSettingForUserAsync(user.UserId, AppSettings.UiManagement.Theme4.Header.Skin, settings.BaseSettings.Header.Skin);
             await ChangeBooleanSettingForUserAsync(user.UserId, AppSettings.UiManagement.Theme4.Header.AllowMinimizeDesktopHeaderOnScroll, settings.BaseSettings.Header.AllowMinimizeDesktopHeaderOnScroll);
-            await ChangeStringSettingForUserAsync(user.UserId, AppSettings.UiManagement.Theme4.Header.DesktopFixedHeader, settings.BaseSettings.Header.DesktopFixedHeader);
+            await ChangeBooleanSettingForUserAsync(user.UserId, AppSettings.UiManagement.Theme4.Header.DesktopFixedHeader, settings.BaseSettings.Header.DesktopFixedHeader);
             await ChangeStringSettingForUserAsync(user.UserId, AppSettings.UiManagement.Theme4.Header.MinimizeDesktopHeaderOnScroll, settings.BaseSettings.Header.MinimizeDesktopHeaderOnScroll);
-            await ChangeStringSettingForUserAsync(user.UserId, AppSettings.UiManagement.Theme4.Header.MobileFixedHeader, settings.BaseSettings.Header.MobileFixedHeader);
+            await ChangeBooleanSettingForUserAsync(user.UserId, AppSettings.UiManagement.Theme4.Header.MobileFixedHeader, settings.BaseSettings.Header.MobileFixedHeader);
             await ChangeStringSettingForUserAsync(user.UserId, AppSettings.UiManagement.Theme4.Header.SelfMinimizeDesktopHeader, settings.BaseSettings.Header.SelfMinimizeDesktopHeader);
             await ChangeBooleanSettingForUserAsync(user.UserId, AppSettings.UiManagement.Theme4.Header.HideTopBarWhenMinimized, settings.BaseSettings.Header.HideTopBarWhenMinimized);
             await ChangeStringSettingForUserAsync(user.UserId, AppSettings.UiManagement.Theme4.AsideSkin, settings.BaseSettings.AsideSkin);
@@ -131,9 +131,9 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
             await ChangeStringSettingForTenantAsync(tenantId, AppSettings.UiManagement.Theme4.Layout.GutterWidth, settings.BaseSettings.Layout.GutterWidth);
             await ChangeStringSettingForTenantAsync(tenantId, AppSettings.UiManagement.Theme4.Header.Skin, settings.BaseSettings.Header.Skin);
             await ChangeBooleanSettingForTenantAsync(tenantId, AppSettings.UiManagement.Theme4.Header.AllowMinimizeDesktopHeaderOnScroll, settings.BaseSettings.Header.AllowMinimizeDesktopHeaderOnScroll);
-            await ChangeStringSettingForTenantAsync(tenantId, AppSettings.UiManagement.Theme4.Header.DesktopFixedHeader, settings.BaseSettings.Header.DesktopFixedHeader);
+            await ChangeBooleanSettingForTenantAsync(tenantId, AppSettings.UiManagement.Theme4.Header.DesktopFixedHeader, settings.BaseSettings.Header.DesktopFixedHeader);
             await ChangeStringSettingForTenantAsync(tenantId, AppSettings.UiManagement.Theme4.Header.MinimizeDesktopHeaderOnScroll, settings.BaseSettings.Header.MinimizeDesktopHeaderOnScroll);
-            await ChangeStringSettingForTenantAsync(tenantId, AppSettings.UiManagement.Theme4.Header.MobileFixedHeader, settings.BaseSettings.Header.MobileFixedHeader);
+            await ChangeBooleanSettingForTenantAsync(tenantId, AppSettings.UiManagement.Theme4.Header.MobileFixedHeader, settings.BaseSettings.Header.MobileFixedHeader);
             await ChangeStringSettingForTenantAsync(tenantId, AppSettings.UiManagement.Theme4.Header.SelfMinimizeDesktopHeader, settings.BaseSettings.Header.SelfMinimizeDesktopHeader);
             await ChangeBooleanSettingForTenantAsync(tenantId, AppSettings.UiManagement.Theme4.Header.HideTopBarWhenMinimized, settings.BaseSettings.Header.HideTopBarWhenMinimized);
             await ChangeStringSettingForTenantAsync(tenantId, AppSettings.UiManagement.Theme4.AsideSkin, settings.BaseSettings.AsideSkin);
@@ -168,9 +168,9 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
             // Header Settings
             await ChangeStringSettingForApplicationAsync(AppSettings.UiManagement.Theme4.Header.Skin, settings.BaseSettings.Header.Skin);
             await ChangeBooleanSettingForApplicationAsync(AppSettings.UiManagement.Theme4.Header.AllowMinimizeDesktopHeaderOnScroll, settings.BaseSettings.Header.AllowMinimizeDesktopHeaderOnScroll);
-            await ChangeStringSettingForApplicationAsync(AppSettings.UiManagement.Theme4.Header.DesktopFixedHeader, settings.BaseSettings.Header.DesktopFixedHeader);
+            await ChangeBooleanSettingForApplicationAsync(AppSettings.UiManagement.Theme4.Header.DesktopFixedHeader, settings.BaseSettings.Header.DesktopFixedHeader);
             await ChangeStringSettingForApplicationAsync(AppSettings.UiManagement.Theme4.Header.MinimizeDesktopHeaderOnScroll, settings.BaseSettings.Header.MinimizeDesktopHeaderOnScroll);
-            await ChangeStringSettingForApplicationAsync(AppSettings.UiManagement.Theme4.Header.MobileFixedHeader, settings.BaseSettings.Header.MobileFixedHeader);
+            await ChangeBooleanSettingForApplicationAsync(AppSettings.UiManagement.Theme4.Header.MobileFixedHeader, settings.BaseSettings.Header.MobileFixedHeader);
             await ChangeStringSettingForApplicationAsync(AppSettings.UiManagement.Theme4.Header.SelfMinimizeDesktopHeader, settings.BaseSettings.Header.SelfMinimizeDesktopHeader);
             await ChangeBooleanSettingForApplicationAsync(AppSettings.UiManagement.Theme4.Header.HideTopBarWhenMinimized, settings.BaseSettings.Header.HideTopBarWhenMinimized);
             await ChangeStringSettingForApplicationAsync(AppSettings.UiManagement.Theme4.AsideSkin, settings.BaseSettings.AsideSkin);
@@ -201,9 +201,9 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                     {
                         Skin = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme4.Header.Skin),
                         AllowMinimizeDesktopHeaderOnScroll = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme4.Header.AllowMinimizeDesktopHeaderOnScroll),
-                        DesktopFixedHeader = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme4.Header.DesktopFixedHeader),
+                        DesktopFixedHeader = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme4.Header.DesktopFixedHeader),
                         MinimizeDesktopHeaderOnScroll = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme4.Header.MinimizeDesktopHeaderOnScroll),
-                        MobileFixedHeader = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme4.Header.MobileFixedHeader),
+                        MobileFixedHeader = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme4.Header.MobileFixedHeader),
                         SelfMinimizeDesktopHeader = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme4.Header.SelfMinimizeDesktopHeader),
                         HideTopBarWhenMinimized = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme4.Header.HideTopBarWhenMinimized),
                         ShowProgressBar = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme4.Header.ShowProgressBarOnPageHeader)
@@ -251,9 +251,9 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                     Theme = await _settingsManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.BaseTheme, tenantId),
                     Header = new ThemeHeaderSettingsDto
                     {
-                        DesktopFixedHeader = await _settingsManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme4.Header.DesktopFixedHeader, tenantId),
+                        DesktopFixedHeader = await _settingsManager.GetSettingValueForTenantAsync<bool>(AppSettings.UiManagement.Theme4.Header.DesktopFixedHeader, tenantId),
                         MinimizeDesktopHeaderOnScroll = await _settingsManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme4.Header.MinimizeDesktopHeaderOnScroll, tenantId),
-                        MobileFixedHeader = await _settingsManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme4.Header.MobileFixedHeader, tenantId),
+                        MobileFixedHeader = await _settingsManager.GetSettingValueForTenantAsync<bool>(AppSettings.UiManagement.Theme4.Header.MobileFixedHeader, tenantId),
                         SelfMinimizeDesktopHeader = await _settingsManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme4.Header.SelfMinimizeDesktopHeader, tenantId),
                         Skin = await _settingsManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme4.Header.Skin, tenantId),
                         AllowMinimizeDesktopHeaderOnScroll =  await _settingsManager.GetSettingValueForTenantAsync<bool>(AppSettings.UiManagement.Theme4.Header.AllowMinimizeDesktopHeaderOnScroll, tenantId),

@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using Abp;
 using Abp.Configuration;
 using Abp.Dependency;
-using Abp.Zero.Configuration;
 using Peltafen.Compliance.Configuration;
 using Peltafen.Compliance.Configuration.Dto;
 using Peltafen.Compliance.UiCustomization;

@@ -6,7 +6,6 @@ using Abp.UI;
 using System;
 using Abp;
 using Abp.Configuration;
-using Abp.Zero.Configuration;
 using Peltafen.Compliance.Configuration.Dto;
 using Peltafen.Compliance.Configuration;
 using Peltafen.Compliance.UiCustomization;

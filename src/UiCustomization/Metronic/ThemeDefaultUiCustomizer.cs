@@ -173,7 +173,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                 Footer = footer,
                 Header = header,
                 SubHeader = subHeader,
-                Layout = "docked",
+                Layout = new ThemeLayoutSettingsDto { Layout = "docked" },
                 ConfigType = "Host/Application"
             };
         }

@@ -1,0 +1,8 @@
+using Abp.Modules;
+
+namespace Peltafen.Compliance.ChoModule
+{
+    public class ChoApplicationModule : AbpModule
+    {
+    }
+}

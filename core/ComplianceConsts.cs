@@ -1,0 +1,9 @@
+namespace Peltafen.Compliance
+{
+    public class ComplianceConsts
+    {
+        public const string LocalizationSourceName = "Compliance";
+
+        public const bool MultiTenancyEnabled = true;
+    }
+}

@@ -1,0 +1,8 @@
+using Abp.Modules;
+
+namespace Peltafen.Compliance
+{
+    public class ComplianceGraphQLModule : AbpModule
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Peltafen.Compliance.Configuration.Dto
+{
+    public class ThemeLayoutDesktopSettingsDto
+    {
+        public ThemeLayoutFluidSettingsDto Fluid { get; set; } = new ThemeLayoutFluidSettingsDto();
+    }
+}

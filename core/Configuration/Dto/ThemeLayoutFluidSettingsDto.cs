@@ -1,0 +1,7 @@
+namespace Peltafen.Compliance.Configuration.Dto
+{
+    public class ThemeLayoutFluidSettingsDto
+    {
+        public bool Lemin { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using Abp.Modules;
+
+namespace Peltafen.Compliance.GddModule
+{
+    public class GddApplicationModule : AbpModule
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Abp.Modules;
+
+namespace Peltafen.Compliance.LdiModule
+{
+    public class LdiApplicationModule : AbpModule
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Peltafen.Compliance.Startup;
+
+namespace Peltafen.Compliance.MultiTenancy
+{
+    public class Company : HostDataEntity
+    {
+    }
+}

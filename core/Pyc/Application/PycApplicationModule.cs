@@ -1,0 +1,8 @@
+using Abp.Modules;
+
+namespace Peltafen.Compliance.Pyc.Application
+{
+    public class PycApplicationModule : AbpModule
+    {
+    }
+}

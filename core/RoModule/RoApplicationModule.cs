@@ -1,0 +1,8 @@
+using Abp.Modules;
+
+namespace Peltafen.Compliance.RoModule
+{
+    public class RoApplicationModule : AbpModule
+    {
+    }
+}

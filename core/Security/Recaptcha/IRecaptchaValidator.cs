@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace Peltafen.Compliance.Security.Recaptcha
+{
+    public interface IRecaptchaValidator
+    {
+        Task ValidateAsync(string captchaResponse);
+    }
+}

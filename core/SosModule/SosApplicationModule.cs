@@ -1,0 +1,8 @@
+using Abp.Modules;
+
+namespace Peltafen.Compliance.SosModule
+{
+    public class SosApplicationModule : AbpModule
+    {
+    }
+}

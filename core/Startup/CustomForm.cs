@@ -1,0 +1,6 @@
+namespace Peltafen.Compliance.Startup
+{
+    public class CustomForm : HostDataEntity
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace Peltafen.Compliance.Startup
+{
+    public interface IHostDataSyncronizationService
+    {
+        Task Sync();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Peltafen.Compliance.Startup
+{
+    public class RemoteCustomFormsService : RemoteHostDataSyncService<CustomForm>
+    {
+        public RemoteCustomFormsService()
+            : base("custom-forms")
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Peltafen.Compliance.Startup
+{
+    public class RemoteQuestionRightsService : RemoteHostDataSyncService<QuestionRight>
+    {
+        public RemoteQuestionRightsService()
+            : base("question-rights")
+        {
+        }
+    }
+}

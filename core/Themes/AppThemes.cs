@@ -1,0 +1,8 @@
+namespace Peltafen.Compliance.Themes
+{
+    public enum AppThemes
+    {
+        Light,
+        Dark
+    }
+}

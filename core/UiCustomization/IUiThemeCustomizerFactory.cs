@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace Peltafen.Compliance.UiCustomization
+{
+    public interface IUiThemeCustomizerFactory
+    {
+        Task<IUiCustomizer> GetCurrentUiCustomizer();
+
+        IUiCustomizer GetUiCustomizer(string theme);
+    }
+}
