@@ -1,4 +1,3 @@
-using Abp.Dependency;
 using Abp.TestBase;
 using Xunit;
 
@@ -8,9 +7,5 @@ namespace Peltafen.Compliance.Tests
 {
     public abstract class ComplianceTestBase : AbpIntegratedTestBase<ComplianceTestModule>
     {
-        protected ComplianceTestBase(bool initializeAbp = true, IIocManager iocManager = null)
-            : base(initializeAbp, iocManager)
-        {
-        }
     }
 }
