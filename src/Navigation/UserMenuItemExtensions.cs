@@ -32,10 +32,10 @@ namespace Peltafen.Compliance.Web.Navigation
 
         public static IOrderedEnumerable<UserMenuItem> OrderByCustom(this IList<UserMenuItem> menuItems)
         {
-            // Names starting with a digit sort by their first two characters, so "05 Reports"
-            // sorts as 5. Other names go last in their existing order. A single-character name
-            // such as "5", or a digit followed by a non-digit, throws; an empty name also throws.
-            return menuItems.OrderBy(a => { return char.IsDigit(a.DisplayName[0]) ? int.Parse(a.DisplayName.Substring(0, 2)) : int.MaxValue; });
+            // Names starting with a digit sort by their leading digits, at most two, so "05 Reports"
+            // and "5 Reports" sort as 5. Other names, an empty one too, go last in their existing
+            // order.
+            return menuItems.OrderBy(a => { var digits = new string(a.DisplayName.TakeWhile(char.IsDigit).Take(2).ToArray()); return digits.Length > 0 ? int.Parse(digits) : int.MaxValue; });
         }
     }
 }

@@ -47,7 +47,8 @@ namespace Peltafen.Compliance.Web.Swagger
                 // the inline Type to apply.
                 parameter.Schema.Reference = null;
 
-                parameter.Description = AddEnumDescription(original.Description, type);
+                // The enum itself is described, also for a nullable one.
+                parameter.Description = AddEnumDescription(original.Description, underlyingType);
             }
         }
 

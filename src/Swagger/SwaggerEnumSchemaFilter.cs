@@ -27,9 +27,8 @@ namespace Peltafen.Compliance.Web.Swagger
 
                 schema.Type = underlyingType.ToOpenApiType();
                 schema.Reference = null;
-                // Unboxing to int succeeds only for int-backed enums. Other underlying types throw
-                // InvalidCastException here.
-                schema.Enum = Enum.GetValues(context.Type).Cast<object>().Select(v => new OpenApiInteger((int)Convert.ChangeType(v, underlyingType)) as IOpenApiAny).ToList();
+                // Converted, not unboxed, so enums of any integral underlying type are listed.
+                schema.Enum = Enum.GetValues(context.Type).Cast<object>().Select(v => new OpenApiInteger(Convert.ToInt32(v)) as IOpenApiAny).ToList();
                 schema.Format = underlyingType.ToOpenApiFormat();
             }
         }

@@ -230,5 +230,41 @@ namespace Peltafen.Compliance.Tests
             Assert.True(ui.DarkMode);
             Assert.Equal("fluid", ui.ContainerMode);
         }
+
+        [Fact]
+        public async Task Theme10_and_Theme11_flags_saved_as_false_pick_the_first_option()
+        {
+            var theme10 = Resolve<Theme10UiCustomizer>();
+            var theme11 = Resolve<Theme11UiCustomizer>();
+            AbpSession.UserId = 1;
+            await theme10.UpdateApplicationUiManagementSettingsAsync(await theme10.GetHostUiManagementSettings());
+            await theme11.UpdateApplicationUiManagementSettingsAsync(await theme11.GetHostUiManagementSettings());
+
+            foreach (var tenantId in new int?[] { null, 1 })
+            {
+                AbpSession.TenantId = tenantId;
+                foreach (var ui in new[] { await theme10.GetUiSettings(), await theme11.GetUiSettings() })
+                {
+                    Assert.Equal("light", ui.HeaderSkin);
+                    Assert.Equal("default", ui.HeaderSearchType);
+                    Assert.Equal("default", ui.MenuAsideDisplayType);
+                }
+            }
+        }
+
+        [Fact]
+        public async Task Theme6_and_Theme7_save_the_applications_subheader_and_footer_style()
+        {
+            foreach (var customizer in new UiCustomization.IUiCustomizer[] { Resolve<Theme6UiCustomizer>(), Resolve<Theme7UiCustomizer>() })
+            {
+                var settings = await customizer.GetHostUiManagementSettings();
+                settings.SubHeader.Style = "transparent";
+                settings.Footer.Style = "fixed";
+                await customizer.UpdateApplicationUiManagementSettingsAsync(settings);
+
+                Assert.Equal("transparent", (await customizer.GetHostUiManagementSettings()).SubHeader.Style);
+                Assert.Equal("fixed", await Resolve<ISettingManager>().GetSettingValueForApplicationAsync(AppUiCustomizationSettingNames.FooterStyle));
+            }
+        }
     }
 }

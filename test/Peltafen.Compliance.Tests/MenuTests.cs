@@ -27,5 +27,13 @@ namespace Peltafen.Compliance.Tests
                 new List<UserMenuItem> { Item("Zeta"), Item("10 Ten"), Item("Alpha"), Item("02 Two") }
                     .OrderByCustom().Select(i => i.DisplayName));
         }
+
+        [Fact]
+        public void OrderByCustom_sorts_by_up_to_two_leading_digits_and_puts_other_names_last()
+        {
+            Assert.Equal(new[] { "03 Three", "5 Reports", "5", "123 Twelve", "Zeta", "" },
+                new List<UserMenuItem> { Item("Zeta"), Item("123 Twelve"), Item("5 Reports"), Item(""), Item("5"), Item("03 Three") }
+                    .OrderByCustom().Select(i => i.DisplayName));
+        }
     }
 }

@@ -35,21 +35,22 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                     AppSettings.UiManagement.Theme10.Layout.Aside.AnimateAsideMenu
                 );
 
-                // Each flag is compared to "0": exactly "0" picks the first option, and any other
-                // stored text picks the second. AsideSkin is snake-cased, e.g. "DarkBlue" becomes
-                // "dark_blue".
+                // Each flag is compared to "false", as the updates store it: "false" picks the first
+                // option, and any other stored text picks the second. MenuDropdown, free text,
+                // picks the first only for exactly "0". AsideSkin is snake-cased, e.g. "DarkBlue"
+                // becomes "dark_blue".
                 var hostUiCustomizationSettings = new UiCustomizationSettingsDto
                 {
-                    HeaderSkin = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme10.Header.FixedHeader) == "0"
+                    HeaderSkin = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme10.Header.FixedHeader) == "false"
                         ? "light"
                         : "dark",
-                    HeaderSearchType = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme10.Header.Search.SearchActive) == "0"
+                    HeaderSearchType = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme10.Header.Search.SearchActive) == "false"
                         ? "default"
                         : "dropdown",
                     AsideSkin = (await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme10.Menu.LeftAside.AsideSkin))
                         .ToSnakeCase(),
                     MenuAsideDisplayType = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme10.Menu.LeftAside.DefaultMinimizedLeftMenu)
-                        == "0"
+                        == "false"
                         ? "default"
                         : "minimize",
                     DefaultMenuItemDropdownActiveType = await SettingManager.GetSettingValueAsync(
@@ -88,17 +89,17 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                 AppSettings.UiManagement.Theme10.Layout.Aside.AnimateAsideMenu, tenantId.Value
             );
 
-            // Same "0" rule and fixed values as the host branch, so keep the two mappings in step
+            // Same rules and fixed values as the host branch, so keep the two mappings in step
             // when adding a field.
             var defaultUiCustomizationSettings = new UiCustomizationSettingsDto
             {
-                HeaderSkin = await SettingManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme10.Header.FixedHeader, tenantId.Value) == "0"
+                HeaderSkin = await SettingManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme10.Header.FixedHeader, tenantId.Value) == "false"
                     ? "light"
                     : "dark",
                 HeaderSearchType = await SettingManager.GetSettingValueForTenantAsync(
                     AppSettings.UiManagement.Theme10.Header.Search.SearchActive, tenantId.Value
                 )
-                == "0"
+                == "false"
                     ? "default"
                     : "dropdown",
                 AsideSkin = (await SettingManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme10.Menu.LeftAside.AsideSkin, tenantId.Value))
@@ -106,7 +107,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                 MenuAsideDisplayType = await SettingManager.GetSettingValueForTenantAsync(
                     AppSettings.UiManagement.Theme10.Menu.LeftAside.DefaultMinimizedLeftMenu, tenantId.Value
                 )
-                == "0"
+                == "false"
                     ? "default"
                     : "minimize",
                 DefaultMenuItemDropdownActiveType = await SettingManager.GetSettingValueForTenantAsync(

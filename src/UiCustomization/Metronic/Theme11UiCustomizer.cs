@@ -28,20 +28,21 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
             if (isHost)
             {
                 // Reads resolve for the current session, so user values win over tenant and
-                // application ones. Flags map to the second option unless stored as exactly "0";
-                // AsideSkin is snake-cased, e.g. "DarkBlue" becomes "dark_blue".
+                // application ones. Flags map to the second option unless stored as "false", and
+                // MenuDropdown unless stored as exactly "0"; AsideSkin is snake-cased, e.g.
+                // "DarkBlue" becomes "dark_blue".
                 var hostUiCustomizationSettings = new UiCustomizationSettingsDto
                 {
                     Layout = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme11.Layout.Layout),
                     DarkMode = await SettingManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme11.Layout.DarkMode),
-                    HeaderSkin = (await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme11.Header.HeaderSelfDisplay)) == "0" ? "light" : "dark",
-                    HeaderSearchType = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme11.Header.Search.SearchActive) == "0"
+                    HeaderSkin = (await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme11.Header.HeaderSelfDisplay)) == "false" ? "light" : "dark",
+                    HeaderSearchType = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme11.Header.Search.SearchActive) == "false"
                         ? "default"
                         : "dropdown",
                     AsideSkin = (await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme11.Menu.LeftAside.AsideSkin))
                         .ToSnakeCase(),
                     MenuAsideDisplayType = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme11.Menu.LeftAside.DefaultMinimizedLeftMenu)
-                        == "0"
+                        == "false"
                         ? "default"
                         : "minimize",
                     DefaultMenuItemDropdownActiveType = await SettingManager.GetSettingValueAsync(
@@ -65,11 +66,11 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                 Layout = await SettingManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme11.Layout.Layout, tenantId.Value),
                 DarkMode = await SettingManager.GetSettingValueForTenantAsync<bool>(AppSettings.UiManagement.Theme11.Layout.DarkMode, tenantId.Value),
                 HeaderSkin = await SettingManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme11.Header.HeaderSelfDisplay, tenantId.Value) ==
-                "0"
+                "false"
                     ? "light"
                     : "dark",
                 HeaderSearchType =
-                    await SettingManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme11.Header.Search.SearchActive, tenantId.Value) == "0"
+                    await SettingManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme11.Header.Search.SearchActive, tenantId.Value) == "false"
                         ? "default"
                         : "dropdown",
                 AsideSkin = (await SettingManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme11.Menu.LeftAside.AsideSkin, tenantId.Value))
@@ -77,7 +78,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                 MenuAsideDisplayType = await SettingManager.GetSettingValueForTenantAsync(
                     AppSettings.UiManagement.Theme11.Menu.LeftAside.DefaultMinimizedLeftMenu, tenantId.Value
                 )
-                == "0"
+                == "false"
                     ? "default"
                     : "minimize",
                 DefaultMenuItemDropdownActiveType = await SettingManager.GetSettingValueForTenantAsync(

@@ -119,8 +119,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
         }
 
         /// <summary>
-        /// Application-level save. Apart from the subheader step, every call uses the overload with
-        /// no user or tenant.
+        /// Application-level save. Every call uses the overload with no user or tenant.
         /// </summary>
         public async Task UpdateApplicationUiManagementSettingsAsync(ThemeSettingsDto settings)
         {
@@ -145,7 +144,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
             await ChangeMenuHoverableAsync(settings.Menu.Hoverable);
 
             //Subheader
-            await ChangeSubheaderStyleAsync(null, settings.SubHeader.Style);
+            await ChangeSubheaderStyleAsync(settings.SubHeader.Style);
 
             //Footer
             await ChangeFooterStyleAsync(settings.Footer.Style);
