@@ -3,6 +3,7 @@ using System.IO;
 using Abp.Modules;
 using Abp.TestBase;
 using Castle.Windsor.MsDependencyInjection;
+using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.DependencyInjection;
 using Owl.reCAPTCHA.v3;
 using Peltafen.Compliance.Web;
@@ -16,15 +17,25 @@ namespace Peltafen.Compliance.Tests
     [DependsOn(typeof(ComplianceWebCoreModule), typeof(AbpTestBaseModule))]
     public class ComplianceTestModule : AbpModule
     {
+        private readonly string _databaseFile = Path.Combine(Path.GetTempPath(), "compliance-test-" + Guid.NewGuid().ToString("N") + ".db");
+
         public override void PreInitialize()
         {
-            Configuration.DefaultNameOrConnectionString =
-                "Data Source=" + Path.Combine(Path.GetTempPath(), "compliance-test-" + Guid.NewGuid().ToString("N") + ".db");
+            Configuration.DefaultNameOrConnectionString = "Data Source=" + _databaseFile;
 
             var services = new ServiceCollection();
             services.AddHttpContextAccessor();
             services.AddReCaptchaV3();
             WindsorRegistrationHelper.CreateServiceProvider(IocManager.IocContainer, services);
+        }
+
+        public override void Shutdown()
+        {
+            SqliteConnection.ClearAllPools();
+            foreach (var file in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(_databaseFile) + "*"))
+            {
+                File.Delete(file);
+            }
         }
     }
 }

@@ -9,6 +9,7 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Hosting.Server;
 using Microsoft.AspNetCore.Hosting.Server.Features;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Peltafen.Compliance.EntityFrameworkCore;
@@ -52,6 +53,8 @@ namespace Peltafen.Compliance.Tests
         {
             base.Dispose(disposing);
             _remote.StopAsync().GetAwaiter().GetResult();
+            SqliteConnection.ClearAllPools();
+            Directory.Delete(RemoteFolder, true);
         }
     }
 

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using Abp.Application.Services.Dto;
 using Microsoft.OpenApi.Any;
 using Microsoft.OpenApi.Models;
 using Peltafen.Compliance.Web.Swagger;
@@ -51,6 +53,35 @@ namespace Peltafen.Compliance.Tests
             Assert.Equal("integer", parameter.Schema.Type);
             Assert.Equal("<b>Size</b><br><b>Enum Type:</b><br><em> - Byte</em><br><b>Possible values:</b><br><em> -  - 0 = Small - 1 = Large</em><br><br>",
                 parameter.Description);
+        }
+
+        [Fact]
+        public void Schema_ids_put_the_type_argument_first_and_drop_a_trailing_Dto()
+        {
+            var options = new SwaggerGenOptions();
+            options.CustomDefaultSchemaIdSelector();
+
+            Assert.Equal("NameValueDtoPagedResult", options.SchemaGeneratorOptions.SchemaIdSelector(typeof(PagedResultDto<NameValueDto>)));
+            Assert.Equal("NameValue", options.SchemaGeneratorOptions.SchemaIdSelector(typeof(NameValueDto)));
+        }
+
+        [Fact]
+        public void Operations_keep_only_path_and_query_parameters()
+        {
+            var operation = new OpenApiOperation
+            {
+                Parameters = new List<OpenApiParameter>
+                {
+                    new OpenApiParameter { Name = "id", In = ParameterLocation.Path },
+                    new OpenApiParameter { Name = "tenant", In = ParameterLocation.Header },
+                    new OpenApiParameter { Name = "filter", In = ParameterLocation.Query },
+                    new OpenApiParameter { Name = "session", In = ParameterLocation.Cookie }
+                }
+            };
+
+            new SwaggerOperationFilter().Apply(operation, null);
+
+            Assert.Equal(new[] { "id", "filter" }, operation.Parameters.Select(p => p.Name));
         }
     }
 }
