@@ -52,9 +52,13 @@ namespace Peltafen.Compliance.Tests
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
-            _remote.StopAsync().GetAwaiter().GetResult();
-            SqliteConnection.ClearAllPools();
-            Directory.Delete(RemoteFolder, true);
+            // xunit disposes the factory both ways, and each way comes here.
+            if (Directory.Exists(RemoteFolder))
+            {
+                _remote.StopAsync().GetAwaiter().GetResult();
+                SqliteConnection.ClearAllPools();
+                Directory.Delete(RemoteFolder, true);
+            }
         }
     }
 
