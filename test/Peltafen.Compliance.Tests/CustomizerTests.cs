@@ -161,20 +161,15 @@ namespace Peltafen.Compliance.Tests
             Assert.Equal("dark", saved.Header.Skin);
         }
 
-        private static ThemeSettingsDto Skin(AppThemes skin, bool theme8)
-        {
-            var settings = new ThemeSettingsDto { Theme8 = new ThemeSettingsDto(), Theme9 = new ThemeSettingsDto() };
-            (theme8 ? settings.Theme8 : settings.Theme9).Layout.SkinId = (int)skin;
-            return settings;
-        }
-
         [Fact]
         public async Task Theme8_saves_a_users_skin()
         {
             AbpSession.UserId = 1;
             var theme = Resolve<Theme8UiCustomizer>();
+            var settings = await theme.GetHostUiManagementSettings();
+            settings.Theme8.Layout.SkinId = (int)AppThemes.Dark;
 
-            await theme.UpdateUserUiManagementSettingsAsync(User1, Skin(AppThemes.Dark, theme8: true));
+            await theme.UpdateUserUiManagementSettingsAsync(User1, settings);
 
             var ui = (await theme.GetUiSettings()).Theme8;
             Assert.Equal(new[] { "light", "dark" }, ui.ColorSchemes);
@@ -187,8 +182,10 @@ namespace Peltafen.Compliance.Tests
         {
             var theme = Resolve<Theme9UiCustomizer>();
             Assert.Equal("theme9", (await theme.GetUiSettings()).Theme);
+            var settings = await theme.GetHostUiManagementSettings();
+            settings.Theme9.Layout.SkinId = (int)AppThemes.Dark;
 
-            await theme.UpdateApplicationUiManagementSettingsAsync(Skin(AppThemes.Dark, theme8: false));
+            await theme.UpdateApplicationUiManagementSettingsAsync(settings);
 
             var saved = await theme.GetHostUiManagementSettings();
             Assert.Equal("dark", saved.ColorScheme);

@@ -254,12 +254,17 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
 
         /// <summary>
         /// The stored skin as settings: its name as ColorScheme and its Themes.AppThemes value as
-        /// Layout.SkinId.
+        /// Layout.SkinId, and that SkinId again where the theme's Update… reads it (Theme8 or
+        /// Theme9), so the settings can be saved back as they are.
         /// </summary>
         protected Task<ThemeSettingsDto> GetUiManagementSettings(NameValue theme)
         {
             var settings = new ThemeSettingsDto { ColorScheme = theme.Value };
             settings.Layout.SkinId = (int)Enum.Parse<Themes.AppThemes>(theme.Value, true);
+            var skin = new ThemeSettingsDto();
+            skin.Layout.SkinId = settings.Layout.SkinId;
+            settings.Theme8 = ThemeName == "theme8" ? skin : null;
+            settings.Theme9 = ThemeName == "theme9" ? skin : null;
             return Task.FromResult(settings);
         }
 
