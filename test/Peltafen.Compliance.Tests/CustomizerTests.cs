@@ -229,7 +229,7 @@ namespace Peltafen.Compliance.Tests
         }
 
         [Fact]
-        public async Task Theme10_and_Theme11_flags_saved_as_false_pick_the_first_option()
+        public async Task Theme10_and_Theme11_flags_saved_as_false_pick_the_first_option_signed_in_or_not()
         {
             var theme10 = Resolve<Theme10UiCustomizer>();
             var theme11 = Resolve<Theme11UiCustomizer>();
@@ -237,9 +237,10 @@ namespace Peltafen.Compliance.Tests
             await theme10.UpdateApplicationUiManagementSettingsAsync(await theme10.GetHostUiManagementSettings());
             await theme11.UpdateApplicationUiManagementSettingsAsync(await theme11.GetHostUiManagementSettings());
 
-            foreach (var tenantId in new int?[] { null, 1 })
+            foreach (var (tenantId, userId) in new (int?, long?)[] { (null, 1), (1, 1), (null, null) })
             {
                 AbpSession.TenantId = tenantId;
+                AbpSession.UserId = userId;
                 foreach (var ui in new[] { await theme10.GetUiSettings(), await theme11.GetUiSettings() })
                 {
                     Assert.Equal("light", ui.HeaderSkin);

@@ -20,10 +20,8 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
         public async Task<UiCustomizationSettingsDto> GetUiSettings()
         {
             var tenantId = AbpSession.TenantId;
-            var userId = AbpSession.UserId;
-            // Host means no tenant (null or 0) and a signed-in user; a null UserId makes the
-            // lifted comparison false.
-            var isHost = (tenantId == null || tenantId == 0) && userId > 0;
+            // Host means no tenant (null or 0), signed in or not.
+            var isHost = tenantId == null || tenantId == 0;
 
             if (isHost)
             {
