@@ -251,6 +251,27 @@ namespace Peltafen.Compliance.Tests
         }
 
         [Fact]
+        public async Task Host_ui_management_settings_leave_out_the_host_admins_own_values()
+        {
+            AbpSession.UserId = 1;
+            var settingManager = Resolve<ISettingManager>();
+            await settingManager.ChangeSettingForUserAsync(User1, AppSettings.UiManagement.BaseTheme, "theme5");
+            await settingManager.ChangeSettingForUserAsync(User1, AppSettings.UiManagement.Theme4.Layout.Width, "boxed");
+            await settingManager.ChangeSettingForUserAsync(User1, AppUiCustomizationSettingNames.DarkMode, "true");
+            await settingManager.ChangeSettingForUserAsync(User1, AppSettings.UiManagement.Theme10.Layout.Layout, "boxed");
+            await settingManager.ChangeSettingForUserAsync(User1, AppSettings.UiManagement.Theme11.Layout.Layout, "boxed");
+
+            var theme4 = (await Resolve<Theme4UiCustomizer>().GetHostUiManagementSettings()).BaseSettings;
+            Assert.Equal(AppConsts.DefaultTheme, theme4.Theme);
+            Assert.Equal("fluid", theme4.Layout.Width);
+            Assert.Equal(AppConsts.DefaultTheme, (await Resolve<Theme5UiCustomizer>().GetHostUiManagementSettings()).BaseSettings.Theme);
+            Assert.False((await Resolve<Theme6UiCustomizer>().GetHostUiManagementSettings()).DarkMode);
+            Assert.False((await Resolve<Theme7UiCustomizer>().GetHostUiManagementSettings()).DarkMode);
+            Assert.Equal("fluid", (await Resolve<Theme10UiCustomizer>().GetHostUiManagementSettings()).LayoutSettings.Layout);
+            Assert.Equal("fluid", (await Resolve<Theme11UiCustomizer>().GetHostUiManagementSettings()).LayoutSettings.Layout);
+        }
+
+        [Fact]
         public async Task Theme6_and_Theme7_save_the_applications_subheader_and_footer_style()
         {
             foreach (var customizer in new UiCustomization.IUiCustomizer[] { Resolve<Theme6UiCustomizer>(), Resolve<Theme7UiCustomizer>() })

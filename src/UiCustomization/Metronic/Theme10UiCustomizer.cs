@@ -201,8 +201,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
         }
 
         /// <summary>
-        /// Values resolve for the current session, so a user or tenant override shows here rather
-        /// than the bare application value.
+        /// Application values, whoever calls, so no user or tenant override shows here.
         /// </summary>
         public async Task<ThemeSettingsDto> GetHostUiManagementSettings()
         {
@@ -214,22 +213,22 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                 },
                 LayoutSettings = new ThemeLayoutSettingsDto
                 {
-                    Layout = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme10.Layout.Layout),
-                    DarkMode = await SettingManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme10.Layout.DarkMode)
+                    Layout = await SettingManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme10.Layout.Layout),
+                    DarkMode = await SettingManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme10.Layout.DarkMode)
                 },
                 HeaderSettings = new ThemeHeaderSettingsDto
                 {
-                    FixedHeader = await SettingManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme10.Header.FixedHeader),
-                    SearchActive = await SettingManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme10.Header.Search.SearchActive),
-                    DesktopSearchType = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme10.Header.Search.DesktopSearchType),
+                    FixedHeader = await SettingManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme10.Header.FixedHeader),
+                    SearchActive = await SettingManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme10.Header.Search.SearchActive),
+                    DesktopSearchType = await SettingManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme10.Header.Search.DesktopSearchType),
                 },
                 MenuSettings = new ThemeMenuSettingsDto
                 {
-                    DefaultMinimizedLeftMenu = await SettingManager.GetSettingValueAsync<bool>(
+                    DefaultMinimizedLeftMenu = await SettingManager.GetSettingValueForApplicationAsync<bool>(
                         AppSettings.UiManagement.Theme10.Menu.LeftAside.DefaultMinimizedLeftMenu
                     ),
-                    MenuDropdown = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme10.Menu.LeftAside.MenuDropdown),
-                    HoverableMenuDropdown = await SettingManager.GetSettingValueAsync<bool>(
+                    MenuDropdown = await SettingManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme10.Menu.LeftAside.MenuDropdown),
+                    HoverableMenuDropdown = await SettingManager.GetSettingValueForApplicationAsync<bool>(
                         AppSettings.UiManagement.Theme10.Menu.LeftAside.HoverableMenuDropdown
                     )
                 }

@@ -149,8 +149,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
         }
 
         /// <summary>
-        /// Session-scoped reads, so the current user's or tenant's overrides appear instead of the
-        /// bare application values.
+        /// Application-scoped reads, so no user's or tenant's override appears here.
         /// </summary>
         public async Task<ThemeSettingsDto> GetHostUiManagementSettings()
         {
@@ -162,22 +161,22 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                 },
                 LayoutSettings = new ThemeLayoutSettingsDto
                 {
-                    Layout = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme11.Layout.Layout),
-                    DarkMode = await SettingManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme11.Layout.DarkMode),
+                    Layout = await SettingManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme11.Layout.Layout),
+                    DarkMode = await SettingManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme11.Layout.DarkMode),
                 },
                 HeaderSettings = new ThemeHeaderSettingsDto
                 {
-                    HeaderSelfDisplay = await SettingManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme11.Header.HeaderSelfDisplay),
-                    SearchActive = await SettingManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme11.Header.Search.SearchActive),
-                    DesktopSearchType = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme11.Header.Search.DesktopSearchType),
+                    HeaderSelfDisplay = await SettingManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme11.Header.HeaderSelfDisplay),
+                    SearchActive = await SettingManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme11.Header.Search.SearchActive),
+                    DesktopSearchType = await SettingManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme11.Header.Search.DesktopSearchType),
                 },
 
                 MenuSettings = new ThemeMenuSettingsDto
                 {
-                    DefaultMinimizedLeftMenu = await SettingManager.GetSettingValueAsync<bool>(
+                    DefaultMinimizedLeftMenu = await SettingManager.GetSettingValueForApplicationAsync<bool>(
                         AppSettings.UiManagement.Theme11.Menu.LeftAside.DefaultMinimizedLeftMenu
                     ),
-                    MenuDropdown = await SettingManager.GetSettingValueAsync(AppSettings.UiManagement.Theme11.Menu.LeftAside.MenuDropdown),
+                    MenuDropdown = await SettingManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme11.Menu.LeftAside.MenuDropdown),
                 }
             };
         }

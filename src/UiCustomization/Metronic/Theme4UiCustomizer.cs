@@ -185,10 +185,9 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
         }
 
         /// <summary>
-        /// Reads the values visible in the current session's scope through GetSettingValueAsync.
-        /// Only the host context yields pure application values. Theme comes from the shared
-        /// BaseTheme key, not a literal, so it can name a theme other than theme4 while the other
-        /// fields are still Theme4's.
+        /// Reads the application values, whoever calls, so no user's or tenant's own value shows
+        /// here. Theme comes from the shared BaseTheme key, not a literal, so it can name a theme
+        /// other than theme4 while the other fields are still Theme4's.
         /// </summary>
         public async Task<ThemeSettingsDto> GetHostUiManagementSettings()
         {
@@ -196,37 +195,37 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
             {
                 BaseSettings = new ThemeBaseSettingsDto
                 {
-                    Theme = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.BaseTheme),
+                    Theme = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.BaseTheme),
                     Header = new ThemeHeaderSettingsDto
                     {
-                        Skin = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme4.Header.Skin),
-                        AllowMinimizeDesktopHeaderOnScroll = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme4.Header.AllowMinimizeDesktopHeaderOnScroll),
-                        DesktopFixedHeader = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme4.Header.DesktopFixedHeader),
-                        MinimizeDesktopHeaderOnScroll = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme4.Header.MinimizeDesktopHeaderOnScroll),
-                        MobileFixedHeader = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme4.Header.MobileFixedHeader),
-                        SelfMinimizeDesktopHeader = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme4.Header.SelfMinimizeDesktopHeader),
-                        HideTopBarWhenMinimized = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme4.Header.HideTopBarWhenMinimized),
-                        ShowProgressBar = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme4.Header.ShowProgressBarOnPageHeader)
+                        Skin = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme4.Header.Skin),
+                        AllowMinimizeDesktopHeaderOnScroll = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme4.Header.AllowMinimizeDesktopHeaderOnScroll),
+                        DesktopFixedHeader = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme4.Header.DesktopFixedHeader),
+                        MinimizeDesktopHeaderOnScroll = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme4.Header.MinimizeDesktopHeaderOnScroll),
+                        MobileFixedHeader = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme4.Header.MobileFixedHeader),
+                        SelfMinimizeDesktopHeader = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme4.Header.SelfMinimizeDesktopHeader),
+                        HideTopBarWhenMinimized = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme4.Header.HideTopBarWhenMinimized),
+                        ShowProgressBar = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme4.Header.ShowProgressBarOnPageHeader)
                     },
                     Menu = new ThemeMenuSettingsDto
                     {
-                        AllowAsideMinimizing = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme4.Menu.AllowAsideMinimizing),
-                        AutoHideSubmenu = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme4.Menu.AutoHideSubmenu),
-                        DefaultMinimizedAside = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme4.Menu.DefaultMinimizedAside),
-                        DropdownSubmenu = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme4.Menu.DropdownSubmenu),
-                        HideOtherSubmenus = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme4.Menu.HideOtherSubmenus)
+                        AllowAsideMinimizing = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme4.Menu.AllowAsideMinimizing),
+                        AutoHideSubmenu = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme4.Menu.AutoHideSubmenu),
+                        DefaultMinimizedAside = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme4.Menu.DefaultMinimizedAside),
+                        DropdownSubmenu = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme4.Menu.DropdownSubmenu),
+                        HideOtherSubmenus = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme4.Menu.HideOtherSubmenus)
                     },
                     Footer = new ThemeFooterSettingsDto
                     {
-                        Fixed = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme4.Footer.Fixed)
+                        Fixed = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme4.Footer.Fixed)
                     },
                     Layout = new ThemeLayoutSettingsDto
                     {
-                        Width = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme4.Layout.Width),
-                        GutterWidth = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme4.Layout.GutterWidth)
+                        Width = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme4.Layout.Width),
+                        GutterWidth = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme4.Layout.GutterWidth)
                     },
-                    AsideSkin = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme4.AsideSkin),
-                    HeaderSkin = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme4.HeaderSkin)
+                    AsideSkin = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme4.AsideSkin),
+                    HeaderSkin = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme4.HeaderSkin)
                 }
             };
 

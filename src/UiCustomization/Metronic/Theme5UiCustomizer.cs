@@ -177,8 +177,8 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
         }
 
         /// <summary>
-        /// Reads values for the current session's scope, so only a host session returns pure
-        /// application values. Theme comes from the shared BaseTheme key and may differ from
+        /// Reads the application values, whoever calls, so no user's or tenant's own value shows
+        /// here. Theme comes from the shared BaseTheme key and may differ from
         /// "theme5".
         /// </summary>
         public async Task<ThemeSettingsDto> GetHostUiManagementSettings()
@@ -187,37 +187,37 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
             {
                 BaseSettings = new ThemeBaseSettingsDto
                 {
-                    Theme = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.BaseTheme),
+                    Theme = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.BaseTheme),
                     Header = new ThemeHeaderSettingsDto
                     {
-                        Skin = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme5.Header.Skin),
-                        AllowMinimizeDesktopHeaderOnScroll = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme5.Header.AllowMinimizeDesktopHeaderOnScroll),
-                        DesktopFixedHeader = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme5.Header.DesktopFixedHeader),
-                        MinimizeDesktopHeaderOnScroll = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme5.Header.MinimizeDesktopHeaderOnScroll),
-                        MobileFixedHeader = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme5.Header.MobileFixedHeader),
-                        SelfMinimizeDesktopHeader = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme5.Header.SelfMinimizeDesktopHeader),
-                        HideTopBarWhenMinimized = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme5.Header.HideTopBarWhenMinimized),
-                        ShowProgressBar = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme5.Header.ShowProgressBarOnPageHeader)
+                        Skin = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme5.Header.Skin),
+                        AllowMinimizeDesktopHeaderOnScroll = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme5.Header.AllowMinimizeDesktopHeaderOnScroll),
+                        DesktopFixedHeader = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme5.Header.DesktopFixedHeader),
+                        MinimizeDesktopHeaderOnScroll = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme5.Header.MinimizeDesktopHeaderOnScroll),
+                        MobileFixedHeader = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme5.Header.MobileFixedHeader),
+                        SelfMinimizeDesktopHeader = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme5.Header.SelfMinimizeDesktopHeader),
+                        HideTopBarWhenMinimized = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme5.Header.HideTopBarWhenMinimized),
+                        ShowProgressBar = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme5.Header.ShowProgressBarOnPageHeader)
                     },
                     Menu = new ThemeMenuSettingsDto
                     {
-                        AllowAsideMinimizing = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme5.Menu.AllowAsideMinimizing),
-                        AutoHideSubmenu = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme5.Menu.AutoHideSubmenu),
-                        DefaultMinimizedAside = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme5.Menu.DefaultMinimizedAside),
-                        DropdownSubmenu = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme5.Menu.DropdownSubmenu),
-                        HideOtherSubmenus = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme5.Menu.HideOtherSubmenus)
+                        AllowAsideMinimizing = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme5.Menu.AllowAsideMinimizing),
+                        AutoHideSubmenu = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme5.Menu.AutoHideSubmenu),
+                        DefaultMinimizedAside = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme5.Menu.DefaultMinimizedAside),
+                        DropdownSubmenu = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme5.Menu.DropdownSubmenu),
+                        HideOtherSubmenus = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme5.Menu.HideOtherSubmenus)
                     },
                     Footer = new ThemeFooterSettingsDto
                     {
-                        Fixed = await _settingsManager.GetSettingValueAsync<bool>(AppSettings.UiManagement.Theme5.Footer.Fixed)
+                        Fixed = await _settingsManager.GetSettingValueForApplicationAsync<bool>(AppSettings.UiManagement.Theme5.Footer.Fixed)
                     },
                     Layout = new ThemeLayoutSettingsDto
                     {
-                        Width = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme5.Layout.Width),
-                        GutterWidth = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme5.Layout.GutterWidth)
+                        Width = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme5.Layout.Width),
+                        GutterWidth = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme5.Layout.GutterWidth)
                     },
-                    AsideSkin = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme5.AsideSkin),
-                    HeaderSkin = await _settingsManager.GetSettingValueAsync(AppSettings.UiManagement.Theme5.HeaderSkin)
+                    AsideSkin = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme5.AsideSkin),
+                    HeaderSkin = await _settingsManager.GetSettingValueForApplicationAsync(AppSettings.UiManagement.Theme5.HeaderSkin)
                 }
             };
 

@@ -152,8 +152,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
 
         /// <summary>
         /// The theme is fixed to AppConsts.DefaultTheme rather than read from settings. Every other
-        /// value comes through GetSettingValueAsync, which reads for the current context, so the
-        /// result reflects the host only when called in a host context.
+        /// value is read at application level, whoever calls.
         /// </summary>
         public async Task<ThemeSettingsDto> GetHostUiManagementSettings()
         {
@@ -162,34 +161,34 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                 Theme = AppConsts.DefaultTheme,
                 Header = new ThemeHeaderSettingsDto
                 {
-                    DesktopFixedHeader = await GetSettingValueAsync<bool>(AppUiCustomizationSettingNames.HeaderFixedDesktop),
-                    MobileFixedHeader = await GetSettingValueAsync<bool>(AppUiCustomizationSettingNames.HeaderFixedMobile),
-                    Skin = await GetSettingValueAsync(AppUiCustomizationSettingNames.HeaderSkin)
+                    DesktopFixedHeader = await SettingManager.GetSettingValueForApplicationAsync<bool>(AppUiCustomizationSettingNames.HeaderFixedDesktop),
+                    MobileFixedHeader = await SettingManager.GetSettingValueForApplicationAsync<bool>(AppUiCustomizationSettingNames.HeaderFixedMobile),
+                    Skin = await SettingManager.GetSettingValueForApplicationAsync(AppUiCustomizationSettingNames.HeaderSkin)
                 },
                 SubHeader = new ThemeSubHeaderSettingsDto
                 {
-                    DesktopFixed = await GetSettingValueAsync<bool>(AppUiCustomizationSettingNames.SubheaderFixedDesktop),
-                    MobileFixed = await GetSettingValueAsync<bool>(AppUiCustomizationSettingNames.SubheaderFixedMobile),
-                    Style = await GetSettingValueAsync(AppUiCustomizationSettingNames.SubheaderStyle)
+                    DesktopFixed = await SettingManager.GetSettingValueForApplicationAsync<bool>(AppUiCustomizationSettingNames.SubheaderFixedDesktop),
+                    MobileFixed = await SettingManager.GetSettingValueForApplicationAsync<bool>(AppUiCustomizationSettingNames.SubheaderFixedMobile),
+                    Style = await SettingManager.GetSettingValueForApplicationAsync(AppUiCustomizationSettingNames.SubheaderStyle)
                 },
                 Footer = new ThemeFooterSettingsDto
                 {
-                    DesktopFixed = await GetSettingValueAsync<bool>(AppUiCustomizationSettingNames.FooterFixed),
-                    FluidDesktop = await GetSettingValueAsync<bool>(AppUiCustomizationSettingNames.FooterFluid),
+                    DesktopFixed = await SettingManager.GetSettingValueForApplicationAsync<bool>(AppUiCustomizationSettingNames.FooterFixed),
+                    FluidDesktop = await SettingManager.GetSettingValueForApplicationAsync<bool>(AppUiCustomizationSettingNames.FooterFluid),
                 },
                 Menu = new ThemeMenuSettingsDto
                 {
-                    Theme = await GetSettingValueAsync(AppUiCustomizationSettingNames.AsideTheme),
-                    Skin = await GetSettingValueAsync(AppUiCustomizationSettingNames.AsideSkin)
+                    Theme = await SettingManager.GetSettingValueForApplicationAsync(AppUiCustomizationSettingNames.AsideTheme),
+                    Skin = await SettingManager.GetSettingValueForApplicationAsync(AppUiCustomizationSettingNames.AsideSkin)
                 },
-                DarkMode = await GetSettingValueAsync<bool>(AppUiCustomizationSettingNames.DarkMode)
+                DarkMode = await SettingManager.GetSettingValueForApplicationAsync<bool>(AppUiCustomizationSettingNames.DarkMode)
             };
 
             return settings;
         }
 
         /// <summary>
-        /// Reads every value for the given tenant id, including the selected theme name. Unlike the
+        /// Reads every value for the given tenant id, including the selected theme name. Like the
         /// host read, it does not depend on who is calling. It fills the same fields as the host
         /// read, so menu minimize, hoverable and mobile aside push are not included.
         /// </summary>
