@@ -38,7 +38,10 @@ namespace Peltafen.Compliance.Tests
             Assert.Equal("top", saved.Header.HeaderMenuPosition);
             Assert.Equal("fixed", saved.Footer.FooterStyle);
             Assert.Equal("transparent", saved.SubHeader.Style);
-            Assert.True((await theme.GetUiSettings()).IsHorizontalMenu);
+            var savedUi = await theme.GetUiSettings();
+            Assert.True(savedUi.IsHorizontalMenu);
+            Assert.Equal("transparent", savedUi.BaseSettings.SubHeader.Style);
+            Assert.Equal("fixed", savedUi.BaseSettings.Footer.FooterStyle);
         }
 
         [Fact]

@@ -65,6 +65,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
             return new UiCustomizationSettingsDto
             {
                 Theme = "default",
+                BaseSettings = settings,
                 IsMinimized = settings.Menu.AsideSelfMinimizeToggle && settings.Menu.AsideMinimizeDefault,
                 HasUiCustomizationPage = false,
                 IsHorizontalMenu = "hor".Equals(await GetSettingValueAsync(AppSettings.UiManagement.LeftAside.AsideSkin))
