@@ -78,7 +78,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                         ).ToString(CultureInfo.InvariantCulture);
                 }
 
-                return await Task.FromResult(hostUiCustomizationSettings);
+                return hostUiCustomizationSettings;
             }
 
             // The tenant branch reads tenant-scoped values, falling back to application and

@@ -92,7 +92,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                 FooterMode = "static",
             };
 
-            return await Task.FromResult<UiCustomizationSettingsDto>(defaultUiCustomizationSettings);
+            return defaultUiCustomizationSettings;
         }
 
         /// <summary>
