@@ -89,7 +89,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
 
             // Same rules and fixed values as the host branch, so keep the two mappings in step
             // when adding a field.
-            var defaultUiCustomizationSettings = new UiCustomizationSettingsDto
+            var tenantUiCustomizationSettings = new UiCustomizationSettingsDto
             {
                 HeaderSkin = await SettingManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme10.Header.FixedHeader, tenantId.Value) == "false"
                     ? "light"
@@ -124,7 +124,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
 
             if (animateAsideMenu)
             {
-                defaultUiCustomizationSettings.AnimationSpeed =
+                tenantUiCustomizationSettings.AnimationSpeed =
                     (
                         await SettingManager.GetSettingValueForTenantAsync<int>(
                             AppSettings.UiManagement.Theme10.Layout.Aside.AsideMenuAnimationSpeed, tenantId.Value
@@ -132,7 +132,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                     ).ToString(CultureInfo.InvariantCulture);
             }
 
-            return defaultUiCustomizationSettings;
+            return tenantUiCustomizationSettings;
         }
         /// <summary>
         /// Writes seven settings in sequence at user scope. Booleans are stored as "true" or

@@ -59,7 +59,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
             }
             // Tenant-scoped reads with application and default fallback; user-level values are not
             // consulted. Mapping rules match the host branch, so change both together.
-            var defaultUiCustomizationSettings = new UiCustomizationSettingsDto
+            var tenantUiCustomizationSettings = new UiCustomizationSettingsDto
             {
                 Layout = await SettingManager.GetSettingValueForTenantAsync(AppSettings.UiManagement.Theme11.Layout.Layout, tenantId.Value),
                 DarkMode = await SettingManager.GetSettingValueForTenantAsync<bool>(AppSettings.UiManagement.Theme11.Layout.DarkMode, tenantId.Value),
@@ -92,7 +92,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                 FooterMode = "static",
             };
 
-            return defaultUiCustomizationSettings;
+            return tenantUiCustomizationSettings;
         }
 
         /// <summary>
