@@ -64,10 +64,10 @@ namespace Peltafen.Compliance.Web.Swagger
                 // the name line is added.
                 if (type.IsEnum)
                 {
-                    prefix += "<b>Enum Type:</b><br><em> - " + System.Enum.GetName(typeof(System.TypeCode), type.GetEnumUnderlyingType().GetTypeCode()) + "</em><br>";
+                    prefix += "<b>Enum Type:</b><br><em> - " + System.Enum.GetName(typeof(System.TypeCode), System.Type.GetTypeCode(type.GetEnumUnderlyingType())) + "</em><br>";
                     // GetNames and GetValues share the same order, so Zip pairs them. Example:
                     // enum { A = 0, B = 1 } gives "<em> -  - 0 = A - 1 = B</em>".
-                    prefix += "<b>Possible values:</b><br><em> - " + string.Join("", System.Enum.GetNames(type).Zip(System.Enum.GetValues(type).Cast<object>(), (s, e) => string.Format(" - {0} = {1}", System.Convert.ChangeType(e, type.GetEnumUnderlyingType()), s)).Select(s => (object)s).ToArray()) + "</em><br><br>";
+                    prefix += "<b>Possible values:</b><br><em> - " + string.Join("", System.Enum.GetNames(type).Zip(System.Enum.GetValues(type).Cast<object>(), (s, e) => string.Format(" - {0} = {1}", System.Convert.ChangeType(e, type.GetEnumUnderlyingType()), s))) + "</em><br><br>";
                 }
 
                 return prefix + description;

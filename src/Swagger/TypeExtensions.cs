@@ -30,11 +30,6 @@ namespace Peltafen.Compliance.Web.Swagger
             }
         }
 
-        public static TypeCode GetTypeCode(this Type type)
-        {
-            return Type.GetTypeCode(type);
-        }
-
         public static string ToOpenApiFormat(this Type type)
         {
             return type == typeof(long) || type == typeof(ulong) ? "int64" : "int32";
