@@ -56,7 +56,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
 
                 setting.Theme8.Menu.DisplayToggleInMenu = false;
 
-                setting.Theme8.HtmlClass = $"m-wrapper m-aside-left-minimize";
+                setting.Theme8.HtmlClass = "m-wrapper m-aside-left-minimize";
             }
 
             return setting;

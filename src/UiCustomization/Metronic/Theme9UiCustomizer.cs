@@ -56,7 +56,7 @@ namespace Peltafen.Compliance.Web.UiCustomization.Metronic
                 
                 setting.Theme9.Menu.DisplayToggleInMenu = false;
 
-                setting.Theme9.HtmlClass = $"m-wrapper m-aside-left-minimize";
+                setting.Theme9.HtmlClass = "m-wrapper m-aside-left-minimize";
             }
 
             return setting;
